@@ -69,6 +69,14 @@ public sealed partial class LoginViewModel : ObservableObject, INavigationAware,
         {
             return;
         }
+
+        if (await Api!.Connect(username, password) is null)
+        {
+            ErrorMsgVisibility = Visibility.Visible;
+            return;
+        }
+
+        ErrorMsgVisibility = Visibility.Hidden;
         
         // Removes whatever item sits first in the menu, such as News from the start layout or
         // Login from the logged-out layout. On an empty menu this throws

@@ -25,6 +25,8 @@ public sealed partial class SettingsViewModel : ObservableObject, INavigationAwa
     [ObservableProperty]
     private Visibility _saveBtnVisible = Visibility.Collapsed;
 
+    partial void OnGamePathChanged(string? value) => SaveBtnVisible = Visibility.Visible;
+
     public SettingsViewModel(IServiceProvider serviceProvider)
     {
         if (!_isInitialized)

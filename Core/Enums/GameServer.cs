@@ -1,0 +1,8 @@
+namespace Core.Enums;
+
+public enum GameServer
+{
+    Europe,
+    America,
+    Asia,
+}

@@ -1,0 +1,3 @@
+namespace Core.Models;
+
+public sealed record ConnectionMessage(string Token);
