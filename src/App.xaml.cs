@@ -40,8 +40,9 @@ public partial class App : Application
             .BuildServiceProvider();
 
         MainWindow mainWindow = services.GetRequiredService<MainWindow>();
+        // The navigation's Frame is bound by element name, which is only resolved once the window is loaded.
+        mainWindow.Loaded += (_, _) => mainWindow.Navigate(typeof(LauncherPage));
         mainWindow.Show();
-        mainWindow.Navigate(typeof(LauncherPage));
 
         if (mainWindow.ViewModel.GamePath is null)
         {

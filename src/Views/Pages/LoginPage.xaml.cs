@@ -25,6 +25,8 @@ public partial class LoginPage : Page
 
     private void Link_RequestNavigate(object sender, RequestNavigateEventArgs e)
     {
+        // Opened in the browser, not in the frame that holds this page.
         Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
+        e.Handled = true;
     }
 }
