@@ -12,10 +12,7 @@ public sealed class ApiServerFixture
 {
     public ApiServerFixture()
     {
-        TcpListener listener = new(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        int port = FreePort();
         Address = $"http://127.0.0.1:{port}";
 
         Assembly server = Assembly.Load("ApiServer");
@@ -35,6 +32,15 @@ public sealed class ApiServerFixture
     }
 
     public string Address { get; }
+
+    public static int FreePort()
+    {
+        TcpListener listener = new(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
 }
 
 public class ApiServiceTests(ApiServerFixture server) : IClassFixture<ApiServerFixture>
@@ -63,11 +69,7 @@ public class ApiServiceTests(ApiServerFixture server) : IClassFixture<ApiServerF
     [Fact]
     public async Task BothCallsGiveNull_WhenNoServerListens()
     {
-        TcpListener listener = new(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        ApiService api = new($"http://127.0.0.1:{port}");
+        ApiService api = new($"http://127.0.0.1:{ApiServerFixture.FreePort()}");
 
         Assert.Null(await api.GetNews());
         Assert.Null(await api.Connect("player", "secret"));
