@@ -60,7 +60,7 @@ public sealed partial class SettingsViewModel : ObservableObject, INavigationAwa
     
     public void OpenFolderDialog()
     {
-        FolderBrowserDialog folderBrowserDialog = new();
+        using FolderBrowserDialog folderBrowserDialog = new();
         folderBrowserDialog.SelectedPath = GamePath;
         DialogResult result = folderBrowserDialog.ShowDialog();
         // Any result other than Cancel accepts the folder. It only reaches GamePath and is not

@@ -64,7 +64,15 @@ namespace UI.Views.Windows
         }
 
         private void installDialog_ButtonLeftClick(object sender, RoutedEventArgs e) {
-            if (!ParseInstallPath()) {
+            bool isValid;
+            try {
+                isValid = ParseInstallPath();
+            } catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or ArgumentException or NotSupportedException) {
+                // A folder that can't be created or read is refused like any other.
+                isValid = false;
+            }
+
+            if (!isValid) {
                 infoBar.Message = "Choose other directory";
                 infoBar.Severity = Wpf.Ui.Controls.InfoBarSeverity.Error;
                 infoBar.IsOpen = true;
@@ -87,7 +95,8 @@ namespace UI.Views.Windows
                 GamePathTb.Text = GetDefaultInstallPath();
             }
 
-            // A missing folder is created and accepted without further checks.
+            // A missing folder is created and accepted without further checks; one that can't be
+            // created throws, and the caller refuses the path.
             if (!Directory.Exists(GamePathTb.Text)) {
                 Directory.CreateDirectory(GamePathTb.Text);
                 return true;
@@ -119,7 +128,7 @@ namespace UI.Views.Windows
         }
 
         private void SelectPathBtn_Click(object sender, RoutedEventArgs e) {
-            var folderDialog = new System.Windows.Forms.FolderBrowserDialog {
+            using var folderDialog = new System.Windows.Forms.FolderBrowserDialog {
                 SelectedPath = ViewModel.GamePath
             };
             
