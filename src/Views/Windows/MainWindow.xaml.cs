@@ -135,10 +135,10 @@ namespace UI.Views.Windows
             if(folderDialog.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
                 // Choosing the process's current directory points the box at its GameFiles
                 // subfolder instead.
-                if(folderDialog?.SelectedPath == Directory.GetCurrentDirectory()) {
-                    GamePathTb.Text = Path.Combine(folderDialog?.SelectedPath, "GameFiles");
+                if(folderDialog.SelectedPath == Directory.GetCurrentDirectory()) {
+                    GamePathTb.Text = Path.Combine(folderDialog.SelectedPath, "GameFiles");
                 } else {
-                    GamePathTb.Text = folderDialog?.SelectedPath;
+                    GamePathTb.Text = folderDialog.SelectedPath;
                 }
                 
             }
